@@ -89,25 +89,26 @@ namespace LS15Modordner_Verwalter.Tests
 			LS15Verwalter verwalter = new LS15Verwalter();
 			Feld<ComboBox>(verwalter, "Sprachenauswahl").SelectedIndex = 0;
 			TextBox pfad = Feld<TextBox>(verwalter, "PfadZusatz");
-			pfad.Text = "/usr/bin/sleep";
+			File.Copy("/usr/bin/sleep", Temp + "/zusatzhelfer");
+			pfad.Text = Temp + "/zusatzhelfer";
 			CheckBox zusatz = Feld<CheckBox>(verwalter, "zusatz");
 			Label warnung = Feld<Label>(verwalter, "label5");
 			Assert.True(zusatz.Checked);
 			verwalter.Show();
 			Warte(() => warnung.Text == "");
 
-			Process sleep = Process.Start("/usr/bin/sleep", "60");
+			Process helfer = Process.Start(Temp + "/zusatzhelfer", "60");
 			try
 			{
 				Warte(() => warnung.Text == "Anwendung läuft bereits!" && !zusatz.Checked && !zusatz.AutoCheck);
-				pfad.Text = @"C:\my.tools\sleep.exe";
+				pfad.Text = @"C:\my.tools\zusatzhelfer.exe";
 				warnung.Text = "";
 				Warte(() => warnung.Text == "Anwendung läuft bereits!");
 			}
 			finally
 			{
-				sleep.Kill();
-				sleep.WaitForExit();
+				helfer.Kill();
+				helfer.WaitForExit();
 			}
 			Warte(() => warnung.Text == "" && zusatz.AutoCheck);
 		}
