@@ -10,7 +10,7 @@ namespace LS15Modordner_Verwalter
 		private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.ComboBox Profilauswahl;
 		private System.Windows.Forms.Button loeschen;
-		private string path = "C:/Users/" + Environment.UserName + "/Documents/My Games/FarmingSimulator2015/LS15Profiles.xml";
+		private string path = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "/My Games/FarmingSimulator2015/LS15Profiles.xml";
 		private XmlDocument ls15profile = new XmlDocument { XmlResolver = null };
 		private List<XmlNode> profile = new List<XmlNode>(); //die Profile in der Reihenfolge der Auswahlliste
 

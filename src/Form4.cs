@@ -16,7 +16,7 @@ namespace LS15Modordner_Verwalter
 		public Form4()
 		{
 			InitializeComponent();
-			string path = "C:/Users/" + Environment.UserName + "/Documents/My Games/FarmingSimulator2015/LS15Profiles.xml"; //lade Profile LS15
+			string path = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "/My Games/FarmingSimulator2015/LS15Profiles.xml"; //lade Profile LS15
 			Form3.ProfileLaden(ls15profile, path, profile, Profilauswahl);
 		}
 
@@ -31,9 +31,16 @@ namespace LS15Modordner_Verwalter
 				MessageBox.Show("Bitte ein Profil auswählen!" + Environment.NewLine + "Please select a profile!");
 				return;
 			}
-			string path3 = "C:/Users/" + Environment.UserName + "/Documents/My Games/FarmingSimulator2015/gameSettings.xml"; //lade Spieleinstellungen LS15
+			string path3 = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "/My Games/FarmingSimulator2015/gameSettings.xml"; //lade Spieleinstellungen LS15
 			XmlDocument ls15settings = new XmlDocument { XmlResolver = null };
-			ls15settings.Load(path3);
+			if (System.IO.File.Exists(path3))
+			{
+				ls15settings.Load(path3);
+			}
+			else
+			{
+				ls15settings.LoadXml("<gameSettings/>"); //das Spiel wurde noch nie gestartet
+			}
 			XmlElement lsOverride = (XmlElement)ls15settings.SelectSingleNode("/gameSettings/modsDirectoryOverride");
 			if (lsOverride == null)
 			{

@@ -46,7 +46,7 @@ namespace LS15Modordner_Verwalter
 		{
 			InitializeComponent();
             
-            string path = "C:/Users/"+Environment.UserName+"/Documents/My Games/FarmingSimulator2015/LS15Profiles.xml"; //lade Profile LS15
+            string path = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "/My Games/FarmingSimulator2015/LS15Profiles.xml"; //lade Profile LS15
             XmlDocument ls15profile = new XmlDocument { XmlResolver = null };
             if (File.Exists(path)) {
             ls15profile.Load(path);
@@ -60,17 +60,21 @@ namespace LS15Modordner_Verwalter
             XmlNode findProfile4 = ls15profile.SelectSingleNode("/profiles/profile4");
             XmlNode findProfile5 = ls15profile.SelectSingleNode("/profiles/profile5");
 
-            string path3 = "C:/Users/"+Environment.UserName+"/Documents/My Games/FarmingSimulator2015/gameSettings.xml"; //lade Spieleinstellungen LS15
+            string path3 = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "/My Games/FarmingSimulator2015/gameSettings.xml"; //lade Spieleinstellungen LS15
             XmlDocument ls15settings = new XmlDocument { XmlResolver = null };
-            // Unlike the profile file, gameSettings.xml is loaded without an existence check, so a
-            // missing file throws here and the window never opens. The same holds for timer_Tick
-            // and selectedProfile_Click.
-            ls15settings.Load(path3);
+            // The game writes its folder and gameSettings.xml on its first start. Until then no
+            // override is found and the label shows "-"; the folder is made here because every
+            // save below needs it. timer_Tick and selectedProfile_Click check the file the same way.
+            Directory.CreateDirectory(Path.GetDirectoryName(path3));
+            if (File.Exists(path3))
+            {
+                ls15settings.Load(path3);
+            }
             XmlNode findlsOverride = ls15settings.SelectSingleNode("/gameSettings/modsDirectoryOverride[@directory]");
 
             // The checks run in order without else, so when several profiles share the override
-            // path the highest numbered match is shown. With no match the label keeps its previous
-            // text ("-" at startup).
+            // path the highest numbered match is shown. With no match the label shows "-" (the
+            // timer and a click set it back to "-" first).
             if ((findlsOverride != null) && (findProfile1 != null) && findlsOverride.Attributes["directory"].Value == findProfile1.Attributes["path"].Value)
             {
                 selectedProfile.Text = findProfile1.Attributes["name"].Value;
@@ -95,7 +99,7 @@ namespace LS15Modordner_Verwalter
 
             // The config file is read after the profile check; setting controls below fires their
             // change handlers, and those rewrite this same file.
-            string path2 = "C:/Users/"+Environment.UserName+"/Documents/My Games/FarmingSimulator2015/LS15ManagerConfig.xml";
+            string path2 = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "/My Games/FarmingSimulator2015/LS15ManagerConfig.xml";
             XmlDocument ls15managerconfig = new XmlDocument { XmlResolver = null };
             if (File.Exists(path2))
             {
@@ -164,7 +168,7 @@ namespace LS15Modordner_Verwalter
 
         private void timer_Tick(object sender, System.EventArgs e)
         {
-            string path = "C:/Users/" + Environment.UserName + "/Documents/My Games/FarmingSimulator2015/LS15Profiles.xml"; //timer
+            string path = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "/My Games/FarmingSimulator2015/LS15Profiles.xml"; //timer
             XmlDocument ls15profile = new XmlDocument { XmlResolver = null };
             if (File.Exists(path))
             {
@@ -176,11 +180,26 @@ namespace LS15Modordner_Verwalter
             XmlNode findProfile4 = ls15profile.SelectSingleNode("/profiles/profile4");
             XmlNode findProfile5 = ls15profile.SelectSingleNode("/profiles/profile5");
 
-            string path3 = "C:/Users/" + Environment.UserName + "/Documents/My Games/FarmingSimulator2015/gameSettings.xml"; //lade Spieleinstellungen LS15
+            string path3 = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "/My Games/FarmingSimulator2015/gameSettings.xml"; //lade Spieleinstellungen LS15
             XmlDocument ls15settings = new XmlDocument { XmlResolver = null };
-            ls15settings.Load(path3);
+            if (File.Exists(path3))
+            {
+                try
+                {
+                    ls15settings.Load(path3);
+                }
+                catch (IOException)
+                {
+                    return; // the game is rewriting the file just now; the next tick reads it again
+                }
+                catch (XmlException)
+                {
+                    return;
+                }
+            }
             XmlNode findlsOverride = ls15settings.SelectSingleNode("/gameSettings/modsDirectoryOverride[@directory]");
 
+            selectedProfile.Text = "-";
             if ((findlsOverride != null) && (findProfile1 != null) && findlsOverride.Attributes["directory"].Value == findProfile1.Attributes["path"].Value)
             {
                 selectedProfile.Text = findProfile1.Attributes["name"].Value;
@@ -273,7 +292,7 @@ namespace LS15Modordner_Verwalter
                 tabControl1.TabPages[1].Text = "Einstellungen";
        
                 
-                string path = "C:/Users/" + Environment.UserName + "/Documents/My Games/FarmingSimulator2015/LS15ManagerConfig.xml";
+                string path = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "/My Games/FarmingSimulator2015/LS15ManagerConfig.xml";
 
                 // Every save writes all four settings from the current controls, so the file
                 // always mirrors the form. The same block appears in every handler below, and all
@@ -311,7 +330,7 @@ namespace LS15Modordner_Verwalter
                 tabControl1.TabPages[1].Text = "Settings";
                
 
-                string path2 = "C:/Users/" + Environment.UserName + "/Documents/My Games/FarmingSimulator2015/LS15ManagerConfig.xml";
+                string path2 = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "/My Games/FarmingSimulator2015/LS15ManagerConfig.xml";
 
                 XElement LS15Manager =
                 new XElement("config",
@@ -334,7 +353,7 @@ namespace LS15Modordner_Verwalter
             if (folderBrowserDialog1.ShowDialog() == DialogResult.OK)
 			{
 				PfadLS15.Text = folderBrowserDialog1.SelectedPath; //Hier Abspeicherung des Pfads in Datei
-                string path = "C:/Users/" + Environment.UserName + "/Documents/My Games/FarmingSimulator2015/LS15ManagerConfig.xml";
+                string path = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "/My Games/FarmingSimulator2015/LS15ManagerConfig.xml";
 
                 XElement LS15Manager =
                 new XElement("config",
@@ -355,6 +374,7 @@ namespace LS15Modordner_Verwalter
         {
             Profil_erstellen form2 = new Profil_erstellen();
             form2.ShowDialog(this);
+            form2.Dispose();
         }
 
 
@@ -366,12 +386,14 @@ namespace LS15Modordner_Verwalter
         {
             Form3 form3 = new Form3();
             form3.ShowDialog(this);
+            form3.Dispose();
         }
 
         private void button3_Click(object sender, EventArgs e)
         {
             Form4 form4 = new Form4();
             form4.ShowDialog(this);
+            form4.Dispose();
         }
 
 
@@ -380,7 +402,7 @@ namespace LS15Modordner_Verwalter
         /// </summary>
         private void selectedProfile_Click(object sender, EventArgs e)
         {
-            string path = "C:/Users/" + Environment.UserName + "/Documents/My Games/FarmingSimulator2015/LS15Profiles.xml"; //lade Profile LS15
+            string path = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "/My Games/FarmingSimulator2015/LS15Profiles.xml"; //lade Profile LS15
             XmlDocument ls15profile = new XmlDocument { XmlResolver = null };
             if (File.Exists(path))
             {
@@ -392,11 +414,15 @@ namespace LS15Modordner_Verwalter
             XmlNode findProfile4 = ls15profile.SelectSingleNode("/profiles/profile4");
             XmlNode findProfile5 = ls15profile.SelectSingleNode("/profiles/profile5");
 
-            string path3 = "C:/Users/" + Environment.UserName + "/Documents/My Games/FarmingSimulator2015/gameSettings.xml"; //lade Spieleinstellungen LS15
+            string path3 = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "/My Games/FarmingSimulator2015/gameSettings.xml"; //lade Spieleinstellungen LS15
             XmlDocument ls15settings = new XmlDocument { XmlResolver = null };
-            ls15settings.Load(path3);
+            if (File.Exists(path3))
+            {
+                ls15settings.Load(path3);
+            }
             XmlNode findlsOverride = ls15settings.SelectSingleNode("/gameSettings/modsDirectoryOverride[@directory]");
 
+            selectedProfile.Text = "-";
             if ((findlsOverride != null) && (findProfile1 != null) && findlsOverride.Attributes["directory"].Value == findProfile1.Attributes["path"].Value)
             {
                 selectedProfile.Text = findProfile1.Attributes["name"].Value;
@@ -461,7 +487,7 @@ namespace LS15Modordner_Verwalter
                 // FileName already holds the full path; InitialDirectory is empty unless it was
                 // set, so it usually adds nothing in front.
                 PfadZusatz.Text = openFileDialog1.InitialDirectory + openFileDialog1.FileName; //Hier Abspeicherung des Pfads in Datei
-                string path = "C:/Users/" + Environment.UserName + "/Documents/My Games/FarmingSimulator2015/LS15ManagerConfig.xml";
+                string path = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "/My Games/FarmingSimulator2015/LS15ManagerConfig.xml";
 
                 XElement LS15Manager =
                 new XElement("config",
@@ -489,7 +515,7 @@ namespace LS15Modordner_Verwalter
         /// </summary>
         private void PfadLS15_TextChanged(object sender, EventArgs e)
         {
-            string path = "C:/Users/" + Environment.UserName + "/Documents/My Games/FarmingSimulator2015/LS15ManagerConfig.xml";
+            string path = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "/My Games/FarmingSimulator2015/LS15ManagerConfig.xml";
 
             XElement LS15Manager =
             new XElement("config",
@@ -507,7 +533,7 @@ namespace LS15Modordner_Verwalter
 
         private void PfadZusatz_TextChanged(object sender, EventArgs e)
         {
-            string path = "C:/Users/" + Environment.UserName + "/Documents/My Games/FarmingSimulator2015/LS15ManagerConfig.xml";
+            string path = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "/My Games/FarmingSimulator2015/LS15ManagerConfig.xml";
 
             XElement LS15Manager =
             new XElement("config",
@@ -535,12 +561,13 @@ namespace LS15Modordner_Verwalter
             {
                 Form5 form5 = new Form5();
                 form5.ShowDialog(this);
+                form5.Dispose();
             } 
         }
 
         private void exitLaunch_CheckedChanged(object sender, EventArgs e)
         {
-            string path = "C:/Users/" + Environment.UserName + "/Documents/My Games/FarmingSimulator2015/LS15ManagerConfig.xml";
+            string path = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "/My Games/FarmingSimulator2015/LS15ManagerConfig.xml";
 
             XElement LS15Manager =
             new XElement("config",

@@ -39,7 +39,7 @@ namespace LS15Modordner_Verwalter
 				MessageBox.Show("Bitte Profilname und Modordner angeben!" + Environment.NewLine + "Please enter a profile name and a mod folder!");
 				return;
 			}
-			string path = "C:/Users/" + Environment.UserName + "/Documents/My Games/FarmingSimulator2015/LS15Profiles.xml"; //lade Profile LS15
+			string path = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "/My Games/FarmingSimulator2015/LS15Profiles.xml"; //lade Profile LS15
 			XmlDocument ls15profile = new XmlDocument { XmlResolver = null };
 			if (File.Exists(path))
 			{

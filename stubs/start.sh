@@ -4,7 +4,7 @@ set -e
 cd "$(dirname "$0")/.."
 dotnet build src/LS15Verwalter.csproj -nologo -v q
 dotnet build stubs/FarmingSimulator2015/FarmingSimulator2015.csproj -nologo -v q
-games="run/C:/Users/${USER:-$(id -un)}/Documents/My Games/FarmingSimulator2015"
+games="$HOME/My Games/FarmingSimulator2015" # the Documents folder is $HOME under Mono
 mkdir -p "$games" run/game
 [ -f "$games/gameSettings.xml" ] || cp stubs/gameSettings.xml "$games/"
 cp stubs/FarmingSimulator2015/bin/Debug/net48/FarmingSimulator2015.exe run/game/

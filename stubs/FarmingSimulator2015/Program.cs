@@ -1,7 +1,8 @@
 // Stand-in for the game FarmingSimulator2015.exe, a host program that is not rebuilt here.
-// Started, it reads gameSettings.xml from the folder the manager uses (relative to the working
-// directory), takes the mods folder the game would load, appends that folder and the names of the
-// .zip files in it to log.txt beside gameSettings.xml, and exits.
+// Started, it reads gameSettings.xml from the folder the manager uses (My Games/FarmingSimulator2015
+// in the Documents folder, which is $HOME under Mono), takes the mods folder the game would load,
+// appends that folder and the names of the .zip files in it to log.txt beside gameSettings.xml,
+// and exits.
 using System;
 using System.IO;
 using System.Linq;
@@ -11,7 +12,7 @@ static class Program
 {
 	static void Main()
 	{
-		string folder = "C:/Users/" + Environment.UserName + "/Documents/My Games/FarmingSimulator2015/";
+		string folder = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "/My Games/FarmingSimulator2015/";
 		XElement modsOverride = XDocument.Load(folder + "gameSettings.xml").Root.Element("modsDirectoryOverride");
 		string mods = folder + "mods";
 		if (modsOverride != null && (string)modsOverride.Attribute("active") == "true")

@@ -97,6 +97,19 @@ namespace LS15Modordner_Verwalter.Tests
 		}
 
 		[Fact]
+		public void BeforeTheGameEverRanTheWindowOpensSavesAndSelectingWritesTheGameSettings()
+		{
+			Directory.Delete(Ordner, true);
+			verwalter = new LS15Verwalter();
+			Feld<ComboBox>(verwalter, "Sprachenauswahl").SelectedIndex = 1;
+			Profile("<profile1 name=\"Eins\" path=\"/mods/1\"/>", "<profile2 name=\"Zwei\" path=\"/mods/2\"/>", "<profile3 name=\"Drei\" path=\"/mods/3\"/>");
+			verwalter.Show();
+			Waehle("button3", 0);
+			Assert.Equal("/mods/1", (string)XElement.Load(Ordner + "/gameSettings.xml").Element("modsDirectoryOverride").Attribute("directory"));
+			Warte(() => Feld<Label>(verwalter, "selectedProfile").Text == "Eins");
+		}
+
+		[Fact]
 		public void ProfileDialogsChangeNothingWithNoProfileChosen()
 		{
 			Profile("<profile1 name=\"Eins\" path=\"/mods/1\"/>");

@@ -12,18 +12,25 @@ using Xunit;
 namespace LS15Modordner_Verwalter.Tests
 {
 	/// <summary>
-	/// Each test runs in a new temporary working directory that holds the program's
-	/// C:/Users/&lt;user&gt;/... folder with the game's plain gameSettings.xml.
+	/// Each test runs in a new temporary working directory and finds the program's folder in the
+	/// Documents folder ($HOME under Mono, which .ci/run points at a temporary folder) holding only
+	/// the game's plain gameSettings.xml.
 	/// </summary>
 	public abstract class Helfer : IDisposable
 	{
 		private readonly string vorher = Environment.CurrentDirectory;
 		protected readonly string Temp = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-		protected string Ordner => Path.Combine(Temp, "C:/Users/" + Environment.UserName + "/Documents/My Games/FarmingSimulator2015");
+		protected readonly string Ordner = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "/My Games/FarmingSimulator2015";
 
 		protected Helfer()
 		{
+			Assert.StartsWith(Path.GetTempPath(), Ordner); //nie die echten Profile leeren
+			if (Directory.Exists(Ordner))
+			{
+				Directory.Delete(Ordner, true);
+			}
 			Directory.CreateDirectory(Ordner);
+			Directory.CreateDirectory(Temp);
 			Environment.CurrentDirectory = Temp;
 			File.WriteAllText(Ordner + "/gameSettings.xml", "<gameSettings><player name=\"Bauer\"/><modsDirectoryOverride active=\"false\" directory=\"\"/></gameSettings>");
 		}

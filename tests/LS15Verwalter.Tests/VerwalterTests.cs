@@ -1,5 +1,6 @@
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Xunit;
@@ -33,6 +34,10 @@ namespace LS15Modordner_Verwalter.Tests
 			Override("/mods/1");
 			verwalter.Show();
 			Warte(() => label.Text == "Eins");
+
+			File.WriteAllText(Ordner + "/gameSettings.xml", ""); //das Spiel schreibt die Datei gerade neu
+			typeof(LS15Verwalter).GetMethod("timer_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(verwalter, new object[] { null, System.EventArgs.Empty });
+			Assert.Equal("Eins", label.Text);
 		}
 
 		[Fact]
