@@ -124,13 +124,13 @@ namespace LS15Modordner_Verwalter
                 Sprachenauswahl.SelectedIndex = Sprachenauswahl.FindStringExact(findLanguage.Attributes["value"].Value);
             }
 
-            XmlNode findFullscreen = ls15managerconfig.SelectSingleNode("/config/additionalProgram[@path]");
-            if (findFullscreen != null)
+            XmlNode findAdditionalProgram = ls15managerconfig.SelectSingleNode("/config/additionalProgram[@path]");
+            if (findAdditionalProgram != null)
             {
-                PfadZusatz.Text = findFullscreen.Attributes["path"].Value;
+                PfadZusatz.Text = findAdditionalProgram.Attributes["path"].Value;
                 // An empty stored path leaves the checkbox as set by PfadZusatz_TextChanged, which
                 // ticks it only if the file exists.
-                if (findFullscreen.Attributes["path"].Value != "")
+                if (findAdditionalProgram.Attributes["path"].Value != "")
                 {
                     zusatz.Checked = true;
                 }
