@@ -31,11 +31,11 @@ namespace LS15Modordner_Verwalter
 				MessageBox.Show("Bitte ein Profil auswählen!" + Environment.NewLine + "Please select a profile!");
 				return;
 			}
-			string path3 = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "/My Games/FarmingSimulator2015/gameSettings.xml"; //lade Spieleinstellungen LS15
+			string settingsPath = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "/My Games/FarmingSimulator2015/gameSettings.xml"; //lade Spieleinstellungen LS15
 			XmlDocument ls15settings = new XmlDocument { XmlResolver = null };
-			if (System.IO.File.Exists(path3))
+			if (System.IO.File.Exists(settingsPath))
 			{
-				ls15settings.Load(path3);
+				ls15settings.Load(settingsPath);
 			}
 			else
 			{
@@ -49,7 +49,7 @@ namespace LS15Modordner_Verwalter
 			}
 			lsOverride.SetAttribute("active", "true");
 			lsOverride.SetAttribute("directory", profile[Profilauswahl.SelectedIndex].Attributes["path"].Value);
-			ls15settings.Save(path3);
+			ls15settings.Save(settingsPath);
 			this.Close();
 		}
 

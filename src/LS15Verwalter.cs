@@ -60,15 +60,15 @@ namespace LS15Modordner_Verwalter
             XmlNode findProfile4 = ls15profile.SelectSingleNode("/profiles/profile4");
             XmlNode findProfile5 = ls15profile.SelectSingleNode("/profiles/profile5");
 
-            string path3 = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "/My Games/FarmingSimulator2015/gameSettings.xml"; //lade Spieleinstellungen LS15
+            string settingsPath = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "/My Games/FarmingSimulator2015/gameSettings.xml"; //lade Spieleinstellungen LS15
             XmlDocument ls15settings = new XmlDocument { XmlResolver = null };
             // The game writes its folder and gameSettings.xml on its first start. Until then no
             // override is found and the label shows "-"; the folder is made here because every
             // save below needs it. timer_Tick and selectedProfile_Click check the file the same way.
-            Directory.CreateDirectory(Path.GetDirectoryName(path3));
-            if (File.Exists(path3))
+            Directory.CreateDirectory(Path.GetDirectoryName(settingsPath));
+            if (File.Exists(settingsPath))
             {
-                ls15settings.Load(path3);
+                ls15settings.Load(settingsPath);
             }
             XmlNode findlsOverride = ls15settings.SelectSingleNode("/gameSettings/modsDirectoryOverride[@directory]");
 
@@ -99,11 +99,11 @@ namespace LS15Modordner_Verwalter
 
             // The config file is read after the profile check; setting controls below fires their
             // change handlers, and those rewrite this same file.
-            string path2 = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "/My Games/FarmingSimulator2015/LS15ManagerConfig.xml";
+            string configPath = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "/My Games/FarmingSimulator2015/LS15ManagerConfig.xml";
             XmlDocument ls15managerconfig = new XmlDocument { XmlResolver = null };
-            if (File.Exists(path2))
+            if (File.Exists(configPath))
             {
-                ls15managerconfig.Load(path2);
+                ls15managerconfig.Load(configPath);
             }
             XmlNode findValue = ls15managerconfig.SelectSingleNode("/config/installation[@path]");
             if (findValue != null)
@@ -180,13 +180,13 @@ namespace LS15Modordner_Verwalter
             XmlNode findProfile4 = ls15profile.SelectSingleNode("/profiles/profile4");
             XmlNode findProfile5 = ls15profile.SelectSingleNode("/profiles/profile5");
 
-            string path3 = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "/My Games/FarmingSimulator2015/gameSettings.xml"; //lade Spieleinstellungen LS15
+            string settingsPath = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "/My Games/FarmingSimulator2015/gameSettings.xml"; //lade Spieleinstellungen LS15
             XmlDocument ls15settings = new XmlDocument { XmlResolver = null };
-            if (File.Exists(path3))
+            if (File.Exists(settingsPath))
             {
                 try
                 {
-                    ls15settings.Load(path3);
+                    ls15settings.Load(settingsPath);
                 }
                 catch (IOException)
                 {
@@ -330,7 +330,7 @@ namespace LS15Modordner_Verwalter
                 tabControl1.TabPages[1].Text = "Settings";
                
 
-                string path2 = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "/My Games/FarmingSimulator2015/LS15ManagerConfig.xml";
+                string path = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "/My Games/FarmingSimulator2015/LS15ManagerConfig.xml";
 
                 XElement LS15Manager =
                 new XElement("config",
@@ -343,7 +343,7 @@ namespace LS15Modordner_Verwalter
                 new XElement("language",
                     new XAttribute("value", Sprachenauswahl.Text))
                 );
-                LS15Manager.Save(path2);
+                LS15Manager.Save(path);
             }
 		}
 
@@ -414,11 +414,11 @@ namespace LS15Modordner_Verwalter
             XmlNode findProfile4 = ls15profile.SelectSingleNode("/profiles/profile4");
             XmlNode findProfile5 = ls15profile.SelectSingleNode("/profiles/profile5");
 
-            string path3 = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "/My Games/FarmingSimulator2015/gameSettings.xml"; //lade Spieleinstellungen LS15
+            string settingsPath = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "/My Games/FarmingSimulator2015/gameSettings.xml"; //lade Spieleinstellungen LS15
             XmlDocument ls15settings = new XmlDocument { XmlResolver = null };
-            if (File.Exists(path3))
+            if (File.Exists(settingsPath))
             {
-                ls15settings.Load(path3);
+                ls15settings.Load(settingsPath);
             }
             XmlNode findlsOverride = ls15settings.SelectSingleNode("/gameSettings/modsDirectoryOverride[@directory]");
 
