@@ -234,11 +234,11 @@ namespace LS15Modordner_Verwalter
             {
                 positionPunkt = link.Length;
             }
-            string link2 = link.Substring(positionSlash + 1, positionPunkt - positionSlash - 1);
+            string processName = link.Substring(positionSlash + 1, positionPunkt - positionSlash - 1);
 
             // With an empty path the name is empty as well; this only controls whether label5 and
             // the checkbox change.
-            Process[] processes = Process.GetProcessesByName(link2);      //zusatzprogramm
+            Process[] processes = Process.GetProcessesByName(processName);      //zusatzprogramm
 
             // No instance found: the warning is cleared and the checkbox may be ticked again, but
             // it is not re-ticked automatically.
