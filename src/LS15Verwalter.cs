@@ -154,7 +154,7 @@ namespace LS15Modordner_Verwalter
 		}
 
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void LS15Verwalter_Load(object sender, EventArgs e)
         {
             // The timer is a local variable, but Windows Forms keeps a started timer alive, so it
             // keeps ticking every 250 ms while the window is open. Every tick reads both XML files
@@ -470,7 +470,7 @@ namespace LS15Modordner_Verwalter
             }
         }
 
-        private void program1_CheckedChanged(object sender, EventArgs e)
+        private void zusatz_CheckedChanged(object sender, EventArgs e)
         {
 
         }
@@ -676,7 +676,7 @@ namespace LS15Modordner_Verwalter
             this.zusatz.TabIndex = 6;
             this.zusatz.Text = "zusätzliches Programm starten";
             this.zusatz.UseVisualStyleBackColor = true;
-            this.zusatz.CheckedChanged += new System.EventHandler(this.program1_CheckedChanged);
+            this.zusatz.CheckedChanged += new System.EventHandler(this.zusatz_CheckedChanged);
             // 
             // selectedProfile
             // 
@@ -902,7 +902,7 @@ namespace LS15Modordner_Verwalter
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "LS15Verwalter";
             this.Text = "LS15 Modordner-Verwalter";
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.LS15Verwalter_Load);
             this.tabControl1.ResumeLayout(false);
             this.tabPage1.ResumeLayout(false);
             this.tabPage1.PerformLayout();
